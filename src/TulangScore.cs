@@ -19,7 +19,7 @@ public class TulangScore : MonoBehaviour {
 		if (SpawnerC != null) {
 			cs = SpawnerC.GetComponent<CatSpawner> ();
 		} else {
-			Debug.Log("Monkey Spwaner tidak ada ");
+			Debug.Log("cat spawner tidak ada ");
 		}
 		GameObject uiManager = GameObject.FindWithTag ("UIManager");
 		if (uiManager != null) {

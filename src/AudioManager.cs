@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class AudioManager : MonoBehaviour {
+
+	public AudioSource music_backgroud;
+}
