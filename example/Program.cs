@@ -45,7 +45,7 @@ public class Program {
 		ui.highScoreGo = Add<Text> (false);
 		ui.ShowButton = new [] { Add<Button> (false), Add<Button> (false), Add<Button> (false) };
 		ui.BgGO = Add<Image> (false);
-		GameObject.scene.Add (ui.controller = new GameObject ());
+		ui.controller = new GameObject ();
 		sound = Add<SoundOnOffController> ();
 		sound.on = Add<Button> ();
 		sound.off = Add<Button> (false);

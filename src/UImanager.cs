@@ -101,8 +101,7 @@ public class UImanager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// This block repeats every frame once gameOver is set, including the save and the
-		// coroutine start.
+		// This block repeats every frame once gameOver is set, including the save.
 		if (gameOver == true) {
 			am.music_backgroud.Stop ();
 			GOtext.gameObject.SetActive (true);
@@ -133,6 +132,7 @@ public class UImanager : MonoBehaviour {
 
 			if(hasil_random == 3){
 				StartCoroutine ("Show");
+				hasil_random = 0;
 			}
 
 
@@ -142,6 +142,8 @@ public class UImanager : MonoBehaviour {
 	}
 	public void Play(){
 		Application.LoadLevel ("game");	
+		interstitial.Destroy ();
+		banner.Destroy ();
 	}
 	public void tambahScore(){
 		if (gameOver == false) {

@@ -25,7 +25,6 @@ namespace UnityEngine {
 				g.components.Add (copy);
 			}
 			GameObject.scene.Add (g);
-			g.SendMessage ("Awake");
 			g.SendMessage ("Start");
 			return g;
 		}
@@ -70,7 +69,7 @@ namespace UnityEngine {
 			return (T)(object)components.Find (c => c is T);
 		}
 		public static GameObject FindWithTag (string tag) {
-			return scene.Find (g => g.activeSelf && g.tag == tag);
+			return scene.Find (g => g.tag == tag);
 		}
 		public void SendMessage (string methodName, object value = null) {
 			foreach (Component c in components) {

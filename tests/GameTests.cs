@@ -63,6 +63,7 @@ public class GameTests {
 		Assert.Equal ("score 0 life 0 running sound on music stopped food none | score : 0 best : 5", Program.Step (""));
 		Assert.True (Program.ui.BgGO.gameObject.activeSelf && !Program.ui.pause.gameObject.activeSelf);
 		Assert.Equal (2, output.ToString ().Split ("interstitial shown").Length);
+		Assert.Empty (MonoBehaviour.running);
 	}
 
 	[Fact]
@@ -93,7 +94,7 @@ public class GameTests {
 			Program.Step (button);
 			Assert.StartsWith ("score 0 life 3 running sound on music playing", Program.Step (""));
 		}
-		Assert.Equal (2, output.ToString ().Split ("interstitial removed\nbanner removed\n").Length);
+		Assert.Equal (3, output.ToString ().Split ("interstitial removed\nbanner removed\n").Length);
 	}
 
 	[Fact]
