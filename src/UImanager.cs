@@ -114,7 +114,7 @@ public class UImanager : MonoBehaviour {
 			BgGO.gameObject.SetActive (true);
 			pause.gameObject.SetActive(false);
 			scoreText.gameObject.SetActive(false);
-			controller.gameObject.SetActive (false);
+			controller.SetActive (false);
 
 			// Only a higher score replaces the stored best. The last score is saved every time
 			// under its own key.

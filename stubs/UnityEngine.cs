@@ -54,9 +54,6 @@ namespace UnityEngine {
 		internal List<Component> components = new List<Component> ();
 
 		public bool activeSelf = true;
-		public GameObject gameObject {
-			get { return this; }
-		}
 		public void SetActive (bool value) {
 			activeSelf = value;
 		}
