@@ -40,8 +40,8 @@ public class UImanager : MonoBehaviour {
 		// Integer Range excludes the upper bound, giving 1, 2 or 3. Only 3 shows the interstitial,
 		// about one game in three.
 		hasil_random = Random.Range (1, 4);
-		string Intersaadid = "YOUR_INTERSTITIAL_AD_UNIT_ID";
-		interstitial = new InterstitialAd (Intersaadid);
+		string interstitialAdId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+		interstitial = new InterstitialAd (interstitialAdId);
 		IntersRequest = new AdRequest.Builder ().Build ();
 		interstitial.LoadAd (IntersRequest);
 
