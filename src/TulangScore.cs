@@ -9,15 +9,15 @@ public class TulangScore : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		GameObject Spawner = GameObject.FindWithTag ("MonkeySpawner");
-		if (Spawner != null) {
-			ms = Spawner.GetComponent <MonkeySpawner> ();
+		GameObject monkeySpawner = GameObject.FindWithTag ("MonkeySpawner");
+		if (monkeySpawner != null) {
+			ms = monkeySpawner.GetComponent <MonkeySpawner> ();
 		} else {
 			Debug.Log("Monkey Spwaner tidak ada ");
 		}
-		GameObject SpawnerC = GameObject.FindWithTag ("CatSpawner");
-		if (SpawnerC != null) {
-			cs = SpawnerC.GetComponent<CatSpawner> ();
+		GameObject catSpawner = GameObject.FindWithTag ("CatSpawner");
+		if (catSpawner != null) {
+			cs = catSpawner.GetComponent<CatSpawner> ();
 		} else {
 			Debug.Log("cat spawner tidak ada ");
 		}

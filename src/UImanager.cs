@@ -54,21 +54,21 @@ public class UImanager : MonoBehaviour {
 	void Start () {
 
 		banner.LoadAd (bannerRequest);
-		GameObject Spawner = GameObject.FindWithTag ("CatSpawner");
-		if (Spawner != null) {
-			cs = Spawner.GetComponent <CatSpawner> ();
+		GameObject catSpawner = GameObject.FindWithTag ("CatSpawner");
+		if (catSpawner != null) {
+			cs = catSpawner.GetComponent <CatSpawner> ();
 		} else {
 			Debug.Log("cat spawner tidak ada ");
 		}
-		GameObject Spawner2 = GameObject.FindWithTag ("MonkeySpawner");
-		if (Spawner2 != null) {
-			ms = Spawner2.GetComponent <MonkeySpawner> ();
+		GameObject monkeySpawner = GameObject.FindWithTag ("MonkeySpawner");
+		if (monkeySpawner != null) {
+			ms = monkeySpawner.GetComponent <MonkeySpawner> ();
 		} else {
 			Debug.Log("monkey spawner tidak ada ");
 		}
-		GameObject Spawner3 = GameObject.FindWithTag ("FoodSpawner");
-		if (Spawner3 != null) {
-			fs = Spawner3.GetComponent <FoodSpawner> ();
+		GameObject foodSpawner = GameObject.FindWithTag ("FoodSpawner");
+		if (foodSpawner != null) {
+			fs = foodSpawner.GetComponent <FoodSpawner> ();
 		} else {
 			Debug.Log("food spawner tidak ada ");
 		}
